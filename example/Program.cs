@@ -15,6 +15,8 @@ class Program
         foreach (var arg in args)
         {
             var kv = arg.Split(new[] { '=' }, 2);
+            if (kv.Length < 2)
+                continue;
             if (double.TryParse(kv[1], out var number))
                 d[kv[0]] = number;
             else

@@ -25,5 +25,7 @@ public class DrawMethodTest
         Assert.Contains("xdata 3: color=#FF8000", text);
         Assert.Contains("xdata 3: 北偏角=30", text);
         Assert.Contains("color 3: 255,128,0", text);
+        // the example start skips an argument without '='
+        System.Reflection.Assembly.Load("example").EntryPoint.Invoke(null, new object[] { "-v color=Red TMH1=1 TML1=1 TML2=1 TMW1=1 TMW2=1 W=1 P=0 a=90 x=0 y=0 z=0 北偏角=0".Split(' ') });
     }
 }
