@@ -38,9 +38,9 @@ namespace DrawMethod_UT_Z_TM_R_0
                 double R1w = W1 * Math.Tan(Math.Abs(Math.PI / 2 - Angles));
                 double R2w = W3 * Math.Tan(Math.Abs(Math.PI / 2 - Angles));
                 //挖矩形孔坐标
-                var U1WZ = d["x"];
+                var U1WX = d["x"];
                 var U1WY = d["y"];
-                var U1WX = d["z"];
+                var U1WZ = d["z"];
                 var U1WSP = d["北偏角"];//U1位置
                 var Point11 = new[] {
                     new Point(-W3, -R2w-T2, Blz-Dis),
@@ -61,7 +61,7 @@ namespace DrawMethod_UT_Z_TM_R_0
                 CCreateObject.ObjectDelete(Line11);
                 CCreateObject.ObjectDelete(Line12);
                 CCreateObject.ObjectTransform_Z(U1WSolid, U1WSP);//旋转角度制
-                CCreateObject.ObjectMove(U1WSolid, new Point(0, 0, 0), new Point(U1WZ, U1WY, U1WX));
+                CCreateObject.ObjectMove(U1WSolid, new Point(0, 0, 0), new Point(U1WX, U1WY, U1WZ));
 
 
                 //添加扩展数据
