@@ -56,8 +56,8 @@ namespace DrawMethod_UT_Z_TM_R_0
                 };
                 ulong Line11 = CCreateObject.CreatePline(ref Point11[0], Point11.Length, true);
                 ulong Line12 = CCreateObject.CreatePline(ref Point12[0], Point12.Length, true);
-                ulong[] soilds1 = new[] { Line11, Line12 };
-                ulong U1WSolid = CCreateObject.LoftSolid(ref soilds1[0], soilds1.Length);
+                ulong[] lines = new[] { Line11, Line12 };
+                ulong U1WSolid = CCreateObject.LoftSolid(ref lines[0], lines.Length);
                 CCreateObject.ObjectDelete(Line11);
                 CCreateObject.ObjectDelete(Line12);
                 CCreateObject.ObjectTransform_Z(U1WSolid, U1WSP);//旋转角度制
