@@ -26,8 +26,8 @@ namespace DrawMethod_UT_Z_TM_R_0
                 //偏移量作为外部参数
                 var W = d["W"];
                 var Dis = 5;
-                var A = (d["P"]) * Math.PI / 180;
-                var Angles = (d["a"]) * Math.PI / 180;
+                var A = d["P"] * Math.PI / 180;
+                var Angles = d["a"] * Math.PI / 180;
                 double Alz = Dis - (W1 / Math.Cos(Math.Abs(Math.PI / 2 - Angles)) - W /
                     Math.Cos(Math.Abs(Math.PI / 2 - Angles))) * Math.Tan(A);
                 double W3 = W1 + W2;
